@@ -13,5 +13,6 @@ public class DependencyInjectorScene : InitializedBase
         DependencyContainer.Register(typeof(IResourcesPanel), typeof(ResourcesPanel));
         DependencyContainer.Register(typeof(ITileRoot), typeof(TileRoot));
         DependencyContainer.Register(typeof(IResourceInfoPanel), typeof(ResourceInfoPanel));
+        DependencyContainer.Register(typeof(ITileTypeDict), typeof(TileTypeDict));
     }
 }

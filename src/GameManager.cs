@@ -195,6 +195,6 @@ public class GameManager : MonoBehaviour
 
     internal void SelectNewBuildingToBuild(BuildingInfoBase currentSelectedBuildingInfo)
     {
-        SelectedNewBuildingInfo = null;
+        SelectedNewBuildingInfo = currentSelectedBuildingInfo;
     }
 }

@@ -1,0 +1,11 @@
+public enum DisplayLayerMode
+{
+    Natural,
+    Water,
+    Air,
+    Electricity,
+    Food,
+    Crime,
+    Happy,
+    Healthy,
+}

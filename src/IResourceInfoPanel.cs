@@ -1,0 +1,4 @@
+public interface IResourceInfoPanel
+{
+    ResourceIconData GetResourceIconData(ResourceType resourceType);
+}

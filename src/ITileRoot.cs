@@ -1,0 +1,4 @@
+public interface ITileRoot
+{
+    void Initialize();
+}

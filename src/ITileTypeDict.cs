@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface ITileTypeDict
+{
+    Sprite GetSprite(TileType tileType);
+}

@@ -1,0 +1,9 @@
+public enum ResourceType
+{
+    Money,
+    Humans,
+    Water,
+    Air,
+    Electricity,
+    Food,
+}

@@ -1,0 +1,6 @@
+public enum TileType
+{
+    Regular,
+    Untouched,
+    Water,
+}

@@ -1,0 +1,8 @@
+public enum UiPanelState
+{
+    GenerateWorld,
+    WorldView,
+    SelectedResourceInfo,
+    SelectedBuilding,
+    NewBuilding,
+}
