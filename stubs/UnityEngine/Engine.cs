@@ -69,7 +69,7 @@ namespace UnityEngine
                 var key = (behaviour.GetType(), message);
                 if (!_messages.TryGetValue(key, out var method))
                     _messages[key] = method = key.Item1.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
-                if (method != null && !behaviour.destroyed && behaviour.gameObject.activeInHierarchy)
+                if (method != null && behaviour.gameObject.activeInHierarchy)
                     Run(method, behaviour);
             }
         }
