@@ -28,6 +28,7 @@ public class BuildingInfoPanel : InitializedBase
 
     public void DisplayBuildingInfo(BuildingInfoBase buildingInfo)
     {
+        _building = buildingInfo;
         // Only the image, name and description come from the asset.
         _image.sprite = buildingInfo.Sprite;
         _nameText.text = buildingInfo.Name;
