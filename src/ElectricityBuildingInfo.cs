@@ -1,6 +1,6 @@
 using UnityEngine;
 
-[CreateAssetMenuAttribute(menuName = "Cydavia/Buildings/Electricity", fileName = "electricity_building_info", order = 1)]
+[CreateAssetMenu(menuName = "Cydavia/Buildings/Electricity", fileName = "electricity_building_info", order = 1)]
 public class ElectricityBuildingInfo : BuildingInfoBase
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
@@ -6,10 +7,10 @@ using UnityEngine.UI;
 /// </summary>
 public class GameButtonsPanel : InitializedBase, IDisplayLayerPanel
 {
-    [UnityEngine.Header("Ingame Buttons")]
+    [Header("Ingame Buttons")]
     public Button BuildingsButton;
 
-    [UnityEngine.Header("Layers Buttons")]
+    [Header("Layers Buttons")]
     public Button NaturalButton;
     public Button WaterButton;
     public Button AirButton;
