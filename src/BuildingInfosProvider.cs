@@ -21,8 +21,8 @@ public class BuildingInfosProvider : InitializedBase
 
         // A building that provides several resources is listed under each of them.
         foreach (var info in _buildingInfos)
-            foreach (var resourseType in info.ProvidedResourcesTypes)
-                _dict[resourseType].Add(info);
+            foreach (var resourceType in info.ProvidedResourcesTypes)
+                _dict[resourceType].Add(info);
     }
 
     public SortedDictionary<ResourceType, List<BuildingInfoBase>> GetAllBuildingCategories()

@@ -126,10 +126,10 @@ public class GameManager : MonoBehaviour
             return null;
 
         // Filter input by some button - placeholder for some other action
-        bool inputR = Input.GetMouseButtonDown(0);
-        bool inputL = Input.GetMouseButtonDown(1);
+        bool leftClick = Input.GetMouseButtonDown(0);
+        bool rightClick = Input.GetMouseButtonDown(1);
 
-        if (!inputR && !inputL)
+        if (!leftClick && !rightClick)
             return null;
 
         Vector2Int overHere = TileMath.ConvertWorldToManualIso(Camera.main.ScreenToWorldPoint(Input.mousePosition));
@@ -142,8 +142,8 @@ public class GameManager : MonoBehaviour
         // The bounds check uses the first row's length for every row, so all rows must be the same
         // length.
         TileCell selected = Cells[overHere.x][overHere.y];
-        // Mouse button 0 (inputR) paints the tile red and button 1 resets it to white.
-        selected.GetComponent<SpriteRenderer>().color = inputR ? Color.red : Color.white;
+        // Mouse button 0 (left) paints the tile red and button 1 (right) resets it to white.
+        selected.GetComponent<SpriteRenderer>().color = leftClick ? Color.red : Color.white;
 
         return selected;
     }

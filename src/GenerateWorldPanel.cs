@@ -29,7 +29,7 @@ public class GenerateWorldPanel : MonoBehaviour, IGenerateWorldPanel
         {
             // Any field that fails to parse as int aborts silently; nothing is created and no
             // message is shown. Range is not checked, so zero or negative sizes pass through.
-            if (!int.TryParse(_seedText.text, out var newS))
+            if (!int.TryParse(_seedText.text, out var newSeed))
             {
                 return;
             }
@@ -57,7 +57,7 @@ public class GenerateWorldPanel : MonoBehaviour, IGenerateWorldPanel
             // Argument order is seed, size, radius, then count, unlike the field order above. Air
             // radius 3 and air zone count 8 are fixed here.
             var result = new WorldCreationModel(
-                newS,
+                newSeed,
                 newSize,
                 newWaterRadius,
                 newWaterZonesCount,

@@ -23,14 +23,14 @@ public class RTSCamera : MonoBehaviour
     public float MaxCameraSize = 8;
     public float MinCameraSize = 1;
 
-    public void Initialize(WorldCreationModel worldCreationMode)
+    public void Initialize(WorldCreationModel worldCreationModel)
     {
         // Half-width is half the tile size and half-height is a quarter of it, the 2:1 isometric
         // ratio. For example, Tilesize 40 gives rx 20, ry 10 and centre (0, 10). A Tilesize of 0
         // would make the diamond test divide by zero.
-        center = new Vector2(0f, worldCreationMode.Tilesize / 4f);
-        rx = worldCreationMode.Tilesize / 2f;
-        ry = worldCreationMode.Tilesize / 4f;
+        center = new Vector2(0f, worldCreationModel.Tilesize / 4f);
+        rx = worldCreationModel.Tilesize / 2f;
+        ry = worldCreationModel.Tilesize / 4f;
     }
 
     // Update is called once per frame
