@@ -33,9 +33,7 @@ public static class TileMath
     {
         float offsetX = tileWidth / 2f;
 
-        var worldX = worldPos.x;
-
-        float xRel = worldX;
+        float xRel = worldPos.x;
 
         // --- Invert from "X=(u-v)*0.5" and "Y=(u+v)*0.25" ---
         //
@@ -59,7 +57,7 @@ public static class TileMath
 
         // --- Floor to get integer tile coords
         int x = Mathf.FloorToInt(u / tileWidth) + 1;
-        int y = Mathf.FloorToInt(v / tileWidth) + 1; ;
+        int y = Mathf.FloorToInt(v / tileWidth) + 1;
 
         return new Vector2Int(x, y);
     }
